@@ -56,8 +56,7 @@ namespace MCPArtNavi.Importer {
                 difs[item] = XyzDifference.Difference(color, item.GetColor());
             }
 
-            var res = difs.OrderBy(kvp => kvp.Value).First();
-            return res.Key;
+            return difs.OrderBy(kvp => kvp.Value).First().Key;
         }
 
         public override async Task<PixelArtDocument> ImportAsync(Stream stream, String documentTitle) {
@@ -92,15 +91,13 @@ namespace MCPArtNavi.Importer {
                 throw e;
             }
 
-            var document = new PixelArtDocument() {
+            return new PixelArtDocument() {
                 DocumentTitle = documentTitle,
                 DocumentAuthor = "",
                 DocumentDescription = "",
                 Size = _targetSize,
                 Pixels = pixels
             };
-
-            return document;
         }
 
         public void SetTargetSize(PixelArtSize size) {
