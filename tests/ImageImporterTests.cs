@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using MCPArtNavi.Common;
 using MCPArtNavi.Common.Items;
-using MCPArtNavi.Importer;
 using Xunit;
 
 namespace MCPArtNavi.Importer.Tests {
